@@ -1,0 +1,7 @@
+namespace project_job
+{
+    public partial class MainPage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

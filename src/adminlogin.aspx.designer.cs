@@ -1,0 +1,10 @@
+namespace project_job
+{
+    public partial class adminlogin
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.TextBox txtemail;
+        protected global::System.Web.UI.WebControls.TextBox txtpass;
+        protected global::System.Web.UI.WebControls.Button btn1;
+    }
+}
