@@ -43,7 +43,7 @@ namespace project_job
 
         protected void linkbtn_Click(object sender, EventArgs e)
         {
-            Response.Redirect("register.aspx");
+            Response.Redirect("Register.aspx");
         }
 
     }
