@@ -1,0 +1,82 @@
+using System.Diagnostics;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace JobPortal.Tests;
+
+// Starts the site with ./start, as a user would, on its own port, and stops it after the tests.
+public sealed class Site : IDisposable
+{
+    public const string Address = "http://127.0.0.1:8090/";
+    readonly Process start;
+
+    public Site()
+    {
+        var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+        var info = new ProcessStartInfo("bash", Path.Combine(root, "start")) { WorkingDirectory = root };
+        info.Environment["PORT"] = "8090";
+        start = Process.Start(info);
+        using var client = new HttpClient();
+        for (var until = DateTime.Now.AddMinutes(3); ; Thread.Sleep(1000))
+        {
+            try { if (client.GetAsync(Address).Result.IsSuccessStatusCode) return; }
+            catch (AggregateException) when (DateTime.Now < until) { }
+        }
+    }
+
+    public void Dispose()
+    {
+        Process.Start("kill", start.Id.ToString()).WaitForExit();
+        start.WaitForExit(20000);
+    }
+}
+
+[CollectionDefinition("site")]
+public class SiteCollection : ICollectionFixture<Site> { }
+
+// A browser's part: keeps the session cookie, follows redirects, and posts a page's form back with its hidden fields.
+public class Browser
+{
+    readonly HttpClient client = new(new HttpClientHandler { CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(Site.Address) };
+    public string Page { get; private set; } = "";
+    public Uri Url { get; private set; } = new(Site.Address);
+
+    public string Get(string path) => Load(client.GetAsync(path).Result);
+
+    // Posts the form of the page last loaded; files go with it as (field, file name, bytes).
+    public string Post(Dictionary<string, string> fields, params (string Field, string Name, byte[] Data)[] files)
+    {
+        var form = new MultipartFormDataContent();
+        foreach (var hidden in new[] { "__VIEWSTATE", "__VIEWSTATEGENERATOR", "__EVENTVALIDATION" })
+        {
+            var value = Regex.Match(Page, $"id=\"{hidden}\" value=\"([^\"]*)\"");
+            if (value.Success) form.Add(new StringContent(WebUtility.HtmlDecode(value.Groups[1].Value)), hidden);
+        }
+        foreach (var field in fields)
+            form.Add(new StringContent(field.Value), field.Key);
+        foreach (var (field, name, data) in files)
+            form.Add(new ByteArrayContent(data), field, name);
+        return Load(client.PostAsync(Url, form).Result);
+    }
+
+    // A postback raised by a link or an AutoPostBack list, as __doPostBack does.
+    public string Event(string target, string argument = "", Dictionary<string, string> fields = null) =>
+        Post(new Dictionary<string, string>(fields ?? new()) { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = argument });
+
+    public HttpResponseMessage Fetch(string path) => client.GetAsync(path).Result;
+
+    string Load(HttpResponseMessage response)
+    {
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        Url = response.RequestMessage.RequestUri;
+        return Page = response.Content.ReadAsStringAsync().Result;
+    }
+
+    // The value of the option whose text is given, in the select with that id.
+    public string Option(string select, string text) =>
+        Regex.Match(Regex.Match(Page, $"id=\"{select}\">(.*?)</select>", RegexOptions.Singleline).Groups[1].Value,
+            $"<option (?:selected=\"selected\" )?value=\"(\\d+)\">{Regex.Escape(text)}</option>").Groups[1].Value;
+
+    public string Table(string id) => Regex.Match(Page, $"id=\"{id}\"[^>]*>(.*?)</table>", RegexOptions.Singleline).Groups[1].Value;
+}
