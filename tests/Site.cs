@@ -44,17 +44,21 @@ public class Browser
 
     public string Get(string path) => Load(client.GetAsync(path).Result);
 
-    // Posts the form of the page last loaded; files go with it as (field, file name, bytes).
+    // Posts the form of the page last loaded, as multipart where files go with it as (field, file name, bytes).
     public string Post(Dictionary<string, string> fields, params (string Field, string Name, byte[] Data)[] files)
     {
-        var form = new MultipartFormDataContent();
+        var values = new List<KeyValuePair<string, string>>();
         foreach (var hidden in new[] { "__VIEWSTATE", "__VIEWSTATEGENERATOR", "__EVENTVALIDATION" })
         {
             var value = Regex.Match(Page, $"id=\"{hidden}\" value=\"([^\"]*)\"");
-            if (value.Success) form.Add(new StringContent(WebUtility.HtmlDecode(value.Groups[1].Value)), hidden);
+            if (value.Success) values.Add(new(hidden, WebUtility.HtmlDecode(value.Groups[1].Value)));
         }
-        foreach (var field in fields)
-            form.Add(new StringContent(field.Value), field.Key);
+        values.AddRange(fields);
+        if (files.Length == 0)
+            return Load(client.PostAsync(Url, new FormUrlEncodedContent(values)).Result);
+        var form = new MultipartFormDataContent();
+        foreach (var (name, value) in values)
+            form.Add(new StringContent(value), name);
         foreach (var (field, name, data) in files)
             form.Add(new ByteArrayContent(data), field, name);
         return Load(client.PostAsync(Url, form).Result);

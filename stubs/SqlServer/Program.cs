@@ -165,24 +165,23 @@ class Tds
         var name = Encoding.Unicode.GetString(reader.ReadBytes(reader.ReadByte() * 2));
         reader.ReadByte();
         var type = reader.ReadByte();
-        if (type is 0xE7 or 0xA7) // NVARCHAR, VARCHAR: max length, collation, then the value, chunked (PLP) when the max length is MAX
+        if (type == 0xE7) // NVARCHAR: max length, collation, then the value, chunked (PLP) when the max length is MAX
         {
             var max = reader.ReadUInt16();
             reader.ReadBytes(5);
-            var encoding = type == 0xE7 ? Encoding.Unicode : Encoding.Latin1;
             if (max != 0xFFFF)
             {
                 var length = reader.ReadUInt16();
-                return (name, length == 0xFFFF ? null : encoding.GetString(reader.ReadBytes(length)));
+                return (name, length == 0xFFFF ? null : Encoding.Unicode.GetString(reader.ReadBytes(length)));
             }
             if (reader.ReadUInt64() == ulong.MaxValue)
                 return (name, null);
             var text = new MemoryStream();
             for (int chunk; (chunk = reader.ReadInt32()) != 0;)
                 text.Write(reader.ReadBytes(chunk));
-            return (name, encoding.GetString(text.ToArray()));
+            return (name, Encoding.Unicode.GetString(text.ToArray()));
         }
-        if (type is 0x26 or 0x68) // INTN, BITN: max length, then the value's length and its little-endian bytes
+        if (type == 0x26) // INTN: max length, then the value's length and its little-endian bytes
         {
             reader.ReadByte();
             var bytes = reader.ReadBytes(reader.ReadByte());
