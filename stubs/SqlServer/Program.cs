@@ -30,7 +30,11 @@ Console.WriteLine("SQL Server stand-in on 127.0.0.1:" + args[0]);
 while (true)
 {
     var client = listener.AcceptTcpClient();
-    new Thread(() => Serve(client)) { IsBackground = true }.Start();
+    new Thread(() =>
+    {
+        try { Serve(client); }
+        catch (Exception e) { Console.Error.WriteLine("connection closed: " + e.Message); }
+    }) { IsBackground = true }.Start();
 }
 
 // The T-SQL of the schema that SQLite lacks: identity columns and GETDATE() (only ever stored into a date column).
@@ -130,9 +134,9 @@ void Serve(TcpClient client)
                 if (result.RecordsAffected >= 0)
                     output.Done(inProcedure ? 0xFF : 0xFD, 0x11, 0, result.RecordsAffected);
             }
-            catch (SqliteException e)
+            catch (Exception e) // SQLite's refusal, or a parameter that the statement names and the call leaves out
             {
-                output.Error(50000 + e.SqliteErrorCode, e.Message);
+                output.Error(50000, e.Message);
             }
         }
     }
