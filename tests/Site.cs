@@ -18,11 +18,14 @@ public sealed class Site : IDisposable
         info.Environment["PORT"] = "8090";
         start = Process.Start(info);
         using var client = new HttpClient();
-        for (var until = DateTime.Now.AddMinutes(3); ; Thread.Sleep(1000))
+        for (var until = DateTime.Now.AddMinutes(5); DateTime.Now < until; Thread.Sleep(1000))
         {
+            if (start.HasExited)
+                throw new InvalidOperationException("./start ended with " + start.ExitCode);
             try { if (client.GetAsync(Address).Result.IsSuccessStatusCode) return; }
-            catch (AggregateException) when (DateTime.Now < until) { }
+            catch (AggregateException) { }
         }
+        throw new TimeoutException("the site did not answer at " + Address);
     }
 
     public void Dispose()
