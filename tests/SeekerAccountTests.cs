@@ -5,7 +5,8 @@ namespace JobPortal.Tests;
 [Collection("site")]
 public class SeekerAccountTests
 {
-    public static readonly byte[] Png = [0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10];
+    // Large enough that nginx keeps the upload in a temporary file on its way to the site.
+    public static readonly byte[] Png = [0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, .. new byte[65536]];
 
     // Registers a new seeker through Register.aspx with a picture and a resume; the browser is left signed in.
     public static Browser Register(string email)
