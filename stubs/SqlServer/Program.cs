@@ -197,15 +197,15 @@ class Tds
     public void Send(Stream stream)
     {
         var data = buffer.ToArray();
-        for (int offset = 0; offset < data.Length || offset == 0; offset += 4088)
+        var offset = 0;
+        do // packets of at most 4096 bytes, the size agreed at login, the last one marked end of message
         {
             var length = Math.Min(4088, data.Length - offset);
-            var last = offset + length >= data.Length;
+            var last = offset + length == data.Length;
             stream.Write([0x04, (byte)(last ? 1 : 0), (byte)((length + 8) >> 8), (byte)(length + 8), 0, 0, 1, 0]);
             stream.Write(data, offset, length);
-            if (last)
-                break;
-        }
+            offset += length;
+        } while (offset < data.Length);
     }
 
     void Text(string text, bool wide = false)
