@@ -35,7 +35,7 @@ namespace project_job
         if (type!= ".png" && type!= ".jpg")
         {
             Response.Write("<script>alert('upload corrict ')</script>");
-            
+            return;
         }
         else
         {
@@ -51,7 +51,7 @@ namespace project_job
         if (type != ".pdf")
         {
         Response.Write("<script>alert('upload corrict ')</script>");
-        
+        return;
         }
         else
         {
@@ -65,14 +65,18 @@ namespace project_job
         
         if (conn.State == ConnectionState.Closed)
             conn.Open();
-        cmd.ExecuteNonQuery();
-        Session["code"] = txtemail.Text;
-        Session["img"] = fileuploadpic.ToString();
-        Response.Redirect("afterlogin.aspx");
-
-
-        if (conn.State == ConnectionState.Open)
-            conn.Close();
+        try
+        {
+            cmd.ExecuteNonQuery();
+            Session["code"] = txtemail.Text;
+            Session["img"] = fileuploadpic.ToString();
+            Response.Redirect("afterlogin.aspx");
+        }
+        finally
+        {
+            if (conn.State == ConnectionState.Open)
+                conn.Close();
+        }
 
     }
 

@@ -29,18 +29,24 @@ namespace project_job
 
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
-            int y = (int)cmd.ExecuteScalar();
-            if (y == 1)
+            try
             {
-                Session["code"] = txtemail.Text;
-                Response.Redirect("afteradminlogin.aspx");
+                int y = (int)cmd.ExecuteScalar();
+                if (y == 1)
+                {
+                    Session["code"] = txtemail.Text;
+                    Response.Redirect("afteradminlogin.aspx");
+                }
+                else
+                {
+                    Response.Write("<script>alert('wrong password')</script>");
+                }
             }
-            else
+            finally
             {
-                Response.Write("<script>alert('wrong password')</script>");
+                if (conn.State == ConnectionState.Open)
+                    conn.Close();
             }
-            if (conn.State == ConnectionState.Open)
-                conn.Close();
         }
        
     }

@@ -29,16 +29,20 @@ namespace project_job
             cmd.Parameters.AddWithValue("@Password", txtpass.Text.Trim());
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
-            int a = (int)cmd.ExecuteScalar();
-            if (a == 1)
+            try
             {
-                Session["code"] = txtemail.Text;
-                Response.Redirect("afterlogin.aspx");
+                int a = (int)cmd.ExecuteScalar();
+                if (a == 1)
+                {
+                    Session["code"] = txtemail.Text;
+                    Response.Redirect("afterlogin.aspx");
+                }
             }
-            
-
-            if (conn.State == ConnectionState.Open)
-                conn.Close();
+            finally
+            {
+                if (conn.State == ConnectionState.Open)
+                    conn.Close();
+            }
         }
 
         protected void linkbtn_Click(object sender, EventArgs e)

@@ -9,12 +9,12 @@ public class SeekerAccountTests
     public static readonly byte[] Png = [0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, .. new byte[65536]];
 
     // Registers a new seeker through Register.aspx with a picture and a resume; the browser is left signed in.
-    public static Browser Register(string email)
+    public static Browser Register(string email, string picture = "me.png")
     {
         var browser = new Browser();
         browser.Get("Register.aspx");
         browser.Post(new() { ["txtname"] = "Seeker", ["txtemail"] = email, ["txtmobile"] = "5550100", ["txtpass"] = "secret", ["btn1"] = "Register" },
-            ("fileuploadpic", "me.png", Png), ("fileuploadresume", "cv.pdf", "%PDF-1.4"u8.ToArray()));
+            ("fileuploadpic", picture, Png), ("fileuploadresume", "cv.pdf", "%PDF-1.4"u8.ToArray()));
         return browser;
     }
 
@@ -30,6 +30,9 @@ public class SeekerAccountTests
     public void RegisteringLandsOnTheDashboardWithThePictureServed()
     {
         var email = $"reg{Guid.NewGuid():N}@example.org";
+        var refused = Register(email, "me.gif");
+        Assert.EndsWith("/Register.aspx", refused.Url.AbsolutePath);
+        Assert.Contains("alert('upload corrict ')", refused.Page);
         var browser = Register(email);
         Assert.EndsWith("/afterlogin.aspx", browser.Url.AbsolutePath);
         Assert.Contains($">{email}</span>", browser.Page);

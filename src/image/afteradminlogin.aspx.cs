@@ -61,17 +61,19 @@ namespace project_job.image
                 {
                     conn.Open();
                 }
-                Response.Write("<script>alert('inserted')</script>");
-
                 cmd.ExecuteNonQuery();
-                if (conn.State == ConnectionState.Open)
-                {
-                    conn.Close();
-                }
+                Response.Write("<script>alert('inserted')</script>");
             }
             catch (Exception ex)
             {
                 Response.Write(ex);
+            }
+            finally
+            {
+                if (conn.State == ConnectionState.Open)
+                {
+                    conn.Close();
+                }
             }
         }
         private void droplist()
@@ -110,10 +112,16 @@ namespace project_job.image
                 conn.Open();
             }
             Response.Write("<script>alert('inserted')</script>");
-            cmd.ExecuteNonQuery();
-            if (conn.State == ConnectionState.Open)
+            try
             {
-                conn.Close();
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (conn.State == ConnectionState.Open)
+                {
+                    conn.Close();
+                }
             }
 
         }
@@ -127,10 +135,9 @@ namespace project_job.image
         protected void gridview1_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
             DataRow[] dr;
-            // The jid comes from the row's "literal" control and is parsed as a 16-bit integer, so
-            // it must lie between -32768 and 32767. The filter is expected to match exactly one
-            // row of the job table loaded in Page_Load.
-            dr = dt.Select("jid=" + Convert.ToInt16((gridview1.Rows[e.RowIndex].FindControl("literal") as Literal).Text).ToString());
+            // The jid comes from the row's "literal" control and is parsed as an integer. The filter
+            // is expected to match exactly one row of the job table loaded in Page_Load.
+            dr = dt.Select("jid=" + Convert.ToInt32((gridview1.Rows[e.RowIndex].FindControl("literal") as Literal).Text).ToString());
             dr[0].Delete();
             // Update sends the delete through the commands that the SqlCommandBuilder in Page_Load
             // generates, which needs the job query to return the table's key.
@@ -148,7 +155,7 @@ namespace project_job.image
         protected void gridview1_RowUpdating1(object sender, GridViewUpdateEventArgs e)
         {
             DataRow[] dr;
-            dr = dt.Select("jid=" + Convert.ToInt16((gridview1.Rows[e.RowIndex].FindControl("literal2") as Literal).Text).ToString());
+            dr = dt.Select("jid=" + Convert.ToInt32((gridview1.Rows[e.RowIndex].FindControl("literal2") as Literal).Text).ToString());
 
             // Columns are set by position, so 1 to 4 follow the column order of the job table as
             // returned by "select *". That order is name, qualification, salary, detail.
@@ -192,10 +199,16 @@ namespace project_job.image
             }
             Response.Write("<script>alert('inserted')</script>");
             Response.AddHeader("refresh", "1");
-            cmd.ExecuteNonQuery();
-            if (conn.State == ConnectionState.Open)
+            try
             {
-                conn.Close();
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                if (conn.State == ConnectionState.Open)
+                {
+                    conn.Close();
+                }
             }
         }
 
