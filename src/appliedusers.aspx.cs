@@ -21,15 +21,19 @@ namespace project_job
 
         protected void Page_Load(object sender, EventArgs e)
         {
-           
-           
-            if (!IsPostBack)
+            if (Session["code"] != null)
             {
-                droplist();
+                if (!IsPostBack)
+                {
+                    droplist();
+                }
+
+                Dislayuser();
             }
-            
-        
-          Dislayuser();
+            else
+            {
+                Response.Redirect("adminlogin.aspx");
+            }
         }
 
         private void Dislayuser()
@@ -39,7 +43,7 @@ namespace project_job
             cmd.CommandType = CommandType.Text;
             adapter = new SqlDataAdapter(cmd);
             dt = new DataTable();
-            Session["code"] = gridview1.ToString();
+            coder = Session["code"].ToString();
             adapter.Fill(dt);
             gridview1.DataSource = dt;
             gridview1.DataBind();
@@ -61,9 +65,9 @@ namespace project_job
                 while (dr.Read())
                 {
                     label4.Text = dr["id"].ToString();
-                    label1.Text = dr["Name"].ToString();
-                    label2.Text = dr["Email"].ToString();
-                    label3.Text = dr["Mobile"].ToString();
+                    label1.Text = Server.HtmlEncode(dr["Name"].ToString());
+                    label2.Text = Server.HtmlEncode(dr["Email"].ToString());
+                    label3.Text = Server.HtmlEncode(dr["Mobile"].ToString());
                     image1.ImageUrl = "/apply/" + dr["Pic"];
                     
                 }

@@ -27,7 +27,7 @@ namespace project_job
             
             
                 coder = Request.QueryString["send"].ToString();
-                lable1.Text = Request.QueryString["send"].ToString();
+                lable1.Text = Server.HtmlEncode(Request.QueryString["send"].ToString());
                 Read();
             }
             else
@@ -82,18 +82,19 @@ namespace project_job
 
                 if (conn.State == ConnectionState.Closed)
                     conn.Open();
-                Response.Write("<script>alert('applies successfully')</script>");
                 cmd.ExecuteNonQuery();
-
-
-                if (conn.State == ConnectionState.Open)
-                    conn.Close();
+                Response.Write("<script>alert('applies successfully')</script>");
             }
 
             catch (Exception)
             {
                 Response.Write("<script>alert('Please enter full detail')</script>");
                
+            }
+            finally
+            {
+                if (conn.State == ConnectionState.Open)
+                    conn.Close();
             }
             
         }

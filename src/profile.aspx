@@ -9,7 +9,7 @@
         Name: <asp:TextBox ID="txtn" runat="server" /><br />
         Email: <asp:TextBox ID="txteml" runat="server" /><br />
         Mobile: <asp:TextBox ID="txtmb" runat="server" /><br />
-        Password: <asp:TextBox ID="txtpass" runat="server" /><br />
+        Password: <asp:TextBox ID="txtpass" runat="server" TextMode="Password" /><br />
         <asp:Button ID="btn2" runat="server" Text="Edit" OnClick="btn2_Click" />
         <h2>Edit</h2>
         Name: <asp:TextBox ID="TextBox1" runat="server" /><br />

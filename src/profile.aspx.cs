@@ -78,7 +78,7 @@ namespace project_job
 
          protected void Button1_Click(object sender, EventArgs e)
          {
-             Query = "update register set Name=@Name,Email=@Email,Mobile=@Mobile,Password=@Password ,Pic='"+fileupload1.ToString()+"' where Email=@Coder";
+             Query = "update register set Name=@Name,Email=@Email,Mobile=@Mobile,Password=@Password where Email=@Coder";
              cmd = new SqlCommand(Query,conn);
              cmd.CommandType = CommandType.Text;
              cmd.Parameters.AddWithValue("@Name", TextBox1.Text.Trim());
@@ -89,6 +89,7 @@ namespace project_job
              if (conn.State == ConnectionState.Closed)
                  conn.Open();
              cmd.ExecuteNonQuery();
+             Session["code"] = TextBox2.Text.Trim();
              Response.AddHeader("refresh","1");
              if (conn.State != ConnectionState.Closed)
                  conn.Close();
@@ -96,7 +97,7 @@ namespace project_job
 
          protected void tb3_Click(object sender, EventArgs e)
          {
-             Query = "update register set Pic='"+fileupload1.ToString()+"' where Email=@Email";
+             Query = "update register set Pic=@Pic where Email=@Email";
              cmd = new SqlCommand(Query,conn);
              cmd.CommandType = CommandType.Text;
              cmd.Parameters.AddWithValue("@Email", coder.ToString());
@@ -107,6 +108,7 @@ namespace project_job
              if (type != ".png" && type != ".jpg" && type != ".img")
              {
                  Response.Write("<script>alert('upload in correct formet')</script>");
+                 return;
 
              }
 
@@ -120,6 +122,7 @@ namespace project_job
             if (conn.State == ConnectionState.Closed)
                  conn.Open();
             cmd.ExecuteNonQuery();
+            cmd.CommandText = "select * from register where Email=@Email";
             SqlDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
             {

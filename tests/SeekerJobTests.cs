@@ -45,18 +45,21 @@ public class SeekerJobTests
     {
         var id = Guid.NewGuid().ToString("N")[..8];
         var job = AddJob(id);
-        Assert.Contains("alert('applies successfully')", Apply(job.Detail, job.CategoryId, "Applicant " + id, "face.png").Page);
+        Assert.Contains("alert('applies successfully')", Apply(job.Detail, job.CategoryId, $"Applicant {id} & Co", "face.png").Page);
 
-        var review = new Browser();
+        var anonymous = new Browser();
+        anonymous.Get("appliedusers.aspx");
+        Assert.EndsWith("/adminlogin.aspx", anonymous.Url.AbsolutePath);
+        var review = AdminTests.LogIn();
         review.Get("appliedusers.aspx");
-        var row = Regex.Match(review.Table("gridview1"), $"<td>(\\d+)</td><td>Applicant {id}</td>");
+        var row = Regex.Match(review.Table("gridview1"), $"<td>(\\d+)</td><td>Applicant {id} &amp; Co</td>");
         Assert.True(row.Success, "the application is not listed");
         review.Event("drplst1", fields: new() { ["drplst1"] = job.CategoryId });
-        Assert.Contains($"<td>Applicant {id}</td>", review.Table("gridview2"));
+        Assert.Contains($"<td>Applicant {id} &amp; Co</td>", review.Table("gridview2"));
 
         review.Get("appliedusers.aspx");
         review.Post(new() { ["txtcheck"] = row.Groups[1].Value, ["btn2"] = "Find" });
-        Assert.Contains($"id=\"label1\">Applicant {id}</span>", review.Page);
+        Assert.Contains($"id=\"label1\">Applicant {id} &amp; Co</span>", review.Page);
         var picture = Regex.Match(review.Page, "id=\"image1\" src=\"(/apply/[^\"]+)\"").Groups[1].Value;
         Assert.Equal(SeekerAccountTests.Png, review.Fetch(picture).Content.ReadAsByteArrayAsync().Result);
         review.Post(new() { ["txtcheck"] = "999999", ["btn2"] = "Find" });
@@ -64,7 +67,7 @@ public class SeekerJobTests
 
         var today = DateTime.Now.ToString("yyyy-MM-dd");
         review.Post(new() { ["txtdate1"] = today, ["txtdate2"] = today, ["btnch"] = "Show" });
-        Assert.Contains($"<td>Applicant {id}</td>", review.Table("gridview3"));
+        Assert.Contains($"<td>Applicant {id} &amp; Co</td>", review.Table("gridview3"));
         review.Post(new() { ["txtdate1"] = "2001-01-01", ["txtdate2"] = "2001-12-31", ["btnch"] = "Show" });
         Assert.DoesNotContain($"Applicant {id}", review.Table("gridview3"));
     }
@@ -77,7 +80,7 @@ public class SeekerJobTests
         var page = Apply(job.Detail, job.CategoryId, "Refused " + id, "face.gif").Page;
         Assert.Contains("alert('wrong formet')", page);
         Assert.Contains("alert('Please enter full detail')", page);
-        Assert.DoesNotContain("Refused " + id, new Browser().Get("appliedusers.aspx"));
+        Assert.DoesNotContain("Refused " + id, AdminTests.LogIn().Get("appliedusers.aspx"));
     }
 
     [Fact]
@@ -89,19 +92,38 @@ public class SeekerJobTests
         Assert.Contains("href=\"profile.aspx\"", seeker.Page);
         seeker.Get("profile.aspx");
         Assert.Contains($"value=\"{email}\" name=\"txteml\"", seeker.Page);
+        Assert.DoesNotContain("value=\"secret\"", seeker.Page);
+        var picture = Regex.Match(seeker.Page, "id=\"Image1\" src=\"([^\"]+)\"").Groups[1].Value;
         seeker.Post(new() { ["btn2"] = "Edit" });
         Assert.Contains("value=\"5550100\" name=\"TextBox3\"", seeker.Page);
-        seeker.Post(new() { ["TextBox1"] = "Renamed", ["TextBox2"] = email, ["TextBox3"] = "5550177", ["TextBox4"] = "secret", ["Button1"] = "Save" });
+        seeker.Post(new() { ["TextBox1"] = "Renamed", ["TextBox2"] = "new" + email, ["TextBox3"] = "5550177", ["TextBox4"] = "secret", ["Button1"] = "Save" });
         seeker.Get("profile.aspx");
+        Assert.Contains($"value=\"new{email}\" name=\"txteml\"", seeker.Page);
         Assert.Contains("value=\"Renamed\" name=\"txtn\"", seeker.Page);
         Assert.Contains("value=\"5550177\" name=\"txtmb\"", seeker.Page);
+        Assert.Contains($"id=\"Image1\" src=\"{picture}\"", seeker.Page);
     }
 
     [Fact]
-    public void FullDetailWithoutAJobGoesToLogin()
+    public void TheProfilePictureChangesToAnUploadedPictureOnly()
+    {
+        var seeker = SeekerAccountTests.Register($"picture{Guid.NewGuid():N}@example.org");
+        seeker.Get("profile.aspx");
+        seeker.Post(new() { ["tb3"] = "Change picture" }, ("fileupload1", "new.png", SeekerAccountTests.Png));
+        var picture = Regex.Match(seeker.Page, "id=\"Image2\" src=\"(/images/[^\"]+new.png)\"").Groups[1].Value;
+        Assert.Equal(SeekerAccountTests.Png, seeker.Fetch(picture).Content.ReadAsByteArrayAsync().Result);
+        seeker.Post(new() { ["tb3"] = "Change picture" }, ("fileupload1", "new.gif", SeekerAccountTests.Png));
+        Assert.Contains("alert('upload in correct formet')", seeker.Page);
+        seeker.Get("profile.aspx");
+        Assert.Contains($"id=\"Image1\" src=\"{picture}\"", seeker.Page);
+    }
+
+    [Fact]
+    public void FullDetailWithoutAJobGoesToLoginAndAnUnknownOneIsShownAsText()
     {
         var browser = new Browser();
         browser.Get("fulldetail.aspx");
         Assert.EndsWith("/login.aspx", browser.Url.AbsolutePath);
+        Assert.Contains("id=\"lable1\">a&lt; b</span>", browser.Get("fulldetail.aspx?send=a%3C%20b"));
     }
 }
