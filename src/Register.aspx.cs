@@ -42,7 +42,7 @@ namespace project_job
             id = System.Guid.NewGuid().ToString();
             fname = id + fileuploadpic.FileName;
             fileuploadpic.SaveAs(Request.PhysicalApplicationPath + "/images/" + fname);
-            cmd.Parameters.AddWithValue("@Pic", fname.ToString());
+            cmd.Parameters.AddWithValue("@Pic", fname);
 
         }
 
@@ -58,7 +58,7 @@ namespace project_job
             id = System.Guid.NewGuid().ToString();
             fname = id + fileuploadresume.FileName;
             fileuploadresume.SaveAs(Request.PhysicalApplicationPath + "/images/" + fname);
-            cmd.Parameters.AddWithValue("@Resume", fname.ToString());
+            cmd.Parameters.AddWithValue("@Resume", fname);
 
         }
 

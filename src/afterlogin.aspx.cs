@@ -46,7 +46,7 @@ namespace project_job
             Query = "select *from register where Email=@Email";
             cmd = new SqlCommand(Query,conn);
             cmd.CommandType = CommandType.Text;
-            cmd.Parameters.AddWithValue("@Email", coder.ToString());
+            cmd.Parameters.AddWithValue("@Email", coder);
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
             SqlDataReader dr = cmd.ExecuteReader();

@@ -26,8 +26,8 @@ namespace project_job
                     droplist();
             
             
-                coder = Request.QueryString["send"].ToString();
-                lable1.Text = Server.HtmlEncode(Request.QueryString["send"].ToString());
+                coder = Request.QueryString["send"];
+                lable1.Text = Server.HtmlEncode(Request.QueryString["send"]);
                 Read();
             }
             else
@@ -60,7 +60,7 @@ namespace project_job
                 cmd.Parameters.AddWithValue("@Name", txtname.Text.Trim());
                 cmd.Parameters.AddWithValue("@Email", Email.Text.Trim());
                 cmd.Parameters.AddWithValue("@Mobile", txtmbl.Text);
-                cmd.Parameters.AddWithValue("@aid", droplist1.SelectedValue.ToString());
+                cmd.Parameters.AddWithValue("@aid", droplist1.SelectedValue);
 
                 String fname, type, id;
                 fname = fileupload1.FileName;
@@ -74,8 +74,8 @@ namespace project_job
 
                     id = System.Guid.NewGuid().ToString();
                     fname = id + fileupload1.FileName;
-                    fileupload1.SaveAs(Request.PhysicalApplicationPath + "/apply/" + fname.ToString());
-                    cmd.Parameters.AddWithValue("@Pic", fname.ToString());
+                    fileupload1.SaveAs(Request.PhysicalApplicationPath + "/apply/" + fname);
+                    cmd.Parameters.AddWithValue("@Pic", fname);
 
                 }
 
@@ -106,7 +106,7 @@ namespace project_job
             Query = "select * from job where jid=@jid";
             cmd = new SqlCommand(Query,conn);
             cmd.CommandType = CommandType.Text;
-            cmd.Parameters.AddWithValue("jid", coder.ToString());
+            cmd.Parameters.AddWithValue("jid", coder);
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
             SqlDataReader dr = cmd.ExecuteReader();

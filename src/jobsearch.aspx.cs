@@ -45,7 +45,7 @@ namespace project_job
             Query = "select * from categorey where ctid=@id";
             cmd = new SqlCommand(Query, conn);
             cmd.CommandType = CommandType.Text;
-            cmd.Parameters.AddWithValue("@id", dropdownlit1.SelectedValue.ToString());
+            cmd.Parameters.AddWithValue("@id", dropdownlit1.SelectedValue);
 
             adapter = new SqlDataAdapter(cmd);
             dt = new DataTable();
@@ -62,7 +62,7 @@ namespace project_job
             Query = "select *from JOB where cid=@cid";
             cmd = new SqlCommand(Query,conn);
             cmd.CommandType = CommandType.Text;
-            cmd.Parameters.AddWithValue("@cid", droplist2.SelectedValue.ToString());
+            cmd.Parameters.AddWithValue("@cid", droplist2.SelectedValue);
             
             adapter = new SqlDataAdapter(cmd);
             dt = new DataTable();

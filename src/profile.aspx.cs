@@ -36,7 +36,7 @@ namespace project_job
             Query = "select *from register where Email=@Email";
             cmd = new SqlCommand(Query,conn);
             cmd.CommandType = CommandType.Text;
-            cmd.Parameters.AddWithValue("@Email", coder.ToString());
+            cmd.Parameters.AddWithValue("@Email", coder);
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
             SqlDataReader dr = cmd.ExecuteReader();
@@ -57,7 +57,7 @@ namespace project_job
              Query = "select * from register where Email=@Email ";
               cmd = new SqlCommand(Query,conn);
               cmd.CommandType = CommandType.Text;
-              cmd.Parameters.AddWithValue("@Email", coder.ToString());
+              cmd.Parameters.AddWithValue("@Email", coder);
               if (conn.State == ConnectionState.Closed)
                   conn.Open();
               SqlDataReader dr = cmd.ExecuteReader();
@@ -85,7 +85,7 @@ namespace project_job
              cmd.Parameters.AddWithValue("@Email", TextBox2.Text.Trim());
              cmd.Parameters.AddWithValue("@Mobile", TextBox3.Text.Trim());
              cmd.Parameters.AddWithValue("@Password", TextBox4.Text.Trim());
-             cmd.Parameters.AddWithValue("@Coder", coder.ToString());
+             cmd.Parameters.AddWithValue("@Coder", coder);
              if (conn.State == ConnectionState.Closed)
                  conn.Open();
              cmd.ExecuteNonQuery();
@@ -100,7 +100,7 @@ namespace project_job
              Query = "update register set Pic=@Pic where Email=@Email";
              cmd = new SqlCommand(Query,conn);
              cmd.CommandType = CommandType.Text;
-             cmd.Parameters.AddWithValue("@Email", coder.ToString());
+             cmd.Parameters.AddWithValue("@Email", coder);
              String fname, type, id;
 
              fname = fileupload1.FileName;
@@ -116,8 +116,8 @@ namespace project_job
              {
                  id = System.Guid.NewGuid().ToString();
                  fname = id + fileupload1.FileName;
-                 fileupload1.SaveAs(Request.PhysicalApplicationPath + "/images/" + fname.ToString());
-                 cmd.Parameters.AddWithValue("@Pic", fname.ToString());
+                 fileupload1.SaveAs(Request.PhysicalApplicationPath + "/images/" + fname);
+                 cmd.Parameters.AddWithValue("@Pic", fname);
              }
             if (conn.State == ConnectionState.Closed)
                  conn.Open();

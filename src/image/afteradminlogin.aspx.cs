@@ -101,8 +101,8 @@ namespace project_job.image
             cmd = new SqlCommand(Query,conn);
             cmd.CommandType = CommandType.StoredProcedure;
             // Both ids come from the drop-downs and can be "0" while a placeholder is selected.
-            cmd.Parameters.AddWithValue("@cmid", ddlcmpy.SelectedValue.ToString());
-            cmd.Parameters.AddWithValue("@cid", ddlctr.SelectedValue.ToString());
+            cmd.Parameters.AddWithValue("@cmid", ddlcmpy.SelectedValue);
+            cmd.Parameters.AddWithValue("@cid", ddlctr.SelectedValue);
             cmd.Parameters.AddWithValue("@JName", txtnm.Text);
             cmd.Parameters.AddWithValue("@Qualification", txtqua.Text);
             cmd.Parameters.AddWithValue("@Salary", txtsala.Text);
@@ -191,7 +191,7 @@ namespace project_job.image
             cmd = new SqlCommand(Query, conn);
             cmd.CommandType = CommandType.StoredProcedure;
             // The new category is tied to the company chosen in ddlcmpy.
-            cmd.Parameters.AddWithValue("@ctid", ddlcmpy.SelectedValue.ToString());
+            cmd.Parameters.AddWithValue("@ctid", ddlcmpy.SelectedValue);
             cmd.Parameters.AddWithValue("@CTRName", txtctr.Text);
             if (conn.State == ConnectionState.Closed)
             {
@@ -218,7 +218,7 @@ namespace project_job.image
             cmd = new SqlCommand(Query, conn);
             cmd.CommandType = CommandType.Text;
             // The categories shown are those whose ctid equals the chosen company id.
-            cmd.Parameters.AddWithValue("@ctid", ddlcmpy.SelectedValue.ToString());
+            cmd.Parameters.AddWithValue("@ctid", ddlcmpy.SelectedValue);
             adapter = new SqlDataAdapter(cmd);
             dt = new DataTable();
             adapter.Fill(dt);
