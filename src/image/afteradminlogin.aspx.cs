@@ -157,12 +157,10 @@ namespace project_job.image
             DataRow[] dr;
             dr = dt.Select("jid=" + Convert.ToInt32((gridview1.Rows[e.RowIndex].FindControl("literal2") as Literal).Text).ToString());
 
-            // Columns are set by position, so 1 to 4 follow the column order of the job table as
-            // returned by "select *". That order is name, qualification, salary, detail.
-            dr[0][1] = (gridview1.Rows[e.RowIndex].FindControl("txtname") as TextBox).Text;
-            dr[0][2] = (gridview1.Rows[e.RowIndex].FindControl("txtqua") as TextBox).Text;
-            dr[0][3] = (gridview1.Rows[e.RowIndex].FindControl("txtsalr") as TextBox).Text;
-            dr[0][4] = (gridview1.Rows[e.RowIndex].FindControl("txtdet") as TextBox).Text;
+            dr[0]["JName"] = (gridview1.Rows[e.RowIndex].FindControl("txtname") as TextBox).Text;
+            dr[0]["Qualification"] = (gridview1.Rows[e.RowIndex].FindControl("txtqua") as TextBox).Text;
+            dr[0]["Salary"] = (gridview1.Rows[e.RowIndex].FindControl("txtsalr") as TextBox).Text;
+            dr[0]["Detail"] = (gridview1.Rows[e.RowIndex].FindControl("txtdet") as TextBox).Text;
 
             adapter.Update(dt);
             bind();
