@@ -17,7 +17,6 @@ namespace project_job
         private SqlDataAdapter adapter;
         private DataTable dt;
         private string Query;
-        private string coder;
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -28,7 +27,7 @@ namespace project_job
                     droplist();
                 }
 
-                Dislayuser();
+                Displayuser();
             }
             else
             {
@@ -36,14 +35,13 @@ namespace project_job
             }
         }
 
-        private void Dislayuser()
+        private void Displayuser()
         {
             Query = "select * from apply";
             cmd = new SqlCommand(Query, conn);
             cmd.CommandType = CommandType.Text;
             adapter = new SqlDataAdapter(cmd);
             dt = new DataTable();
-            coder = Session["code"].ToString();
             adapter.Fill(dt);
             gridview1.DataSource = dt;
             gridview1.DataBind();
